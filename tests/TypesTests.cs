@@ -12,6 +12,7 @@ namespace Gartetix.GartetixX.Types.Tests
         [InlineData("0043 1 234567x12", "+43", " 1 234567", "12")]
         [InlineData("01 5880", "+43", "1 5880", "")]
         [InlineData("+49 89 123456", "+49", " 89 123456", "")]
+        [InlineData("5880 123", "+43", "5880 123", "")]
         [InlineData("", "", "", "")]
         public void SplitPhonenumberSplitsEachForm(string aString, string aPrefix, string aNumber, string aExtension)
         {
@@ -44,7 +45,7 @@ namespace Gartetix.GartetixX.Types.Tests
         [Fact]
         public void BuildPhoneNumberTrimsJoinsAndDrops()
         {
-            Assert.Equal("+431 23456712", Phone.BuildPhoneNumber(" +43 ", " 1 234567", "12 "));
+            Assert.Equal("+431 234567x12", Phone.BuildPhoneNumber(" +43 ", " 1 234567", "12 "));
             Assert.Equal("", Phone.BuildPhoneNumber("+43", " ", "12"));
             Assert.Equal("5880", Phone.BuildPhoneNumber("5880", "5880", ""));
         }

@@ -39,8 +39,10 @@ namespace Gartetix.GartetixX.Types
                         aPhonenumber = aString.Substring(aPrefix.Length + 1);
                     else if (aString.Substring(0, 1) == "0")
                         aPhonenumber = aString.Substring(1);
-                    else
+                    else if (aString.Substring(0, 1) == "+")
                         aPhonenumber = aString.Substring(aPrefix.Length);
+                    else
+                        aPhonenumber = aString;
                 }
                 else
                     aPhonenumber = aString;
@@ -97,7 +99,7 @@ namespace Gartetix.GartetixX.Types
                     return "";
 
                 if (!String.IsNullOrEmpty(trimmedExtension))
-                    return trimmedPrefix + trimmedPhonenumber + trimmedExtension;
+                    return trimmedPrefix + trimmedPhonenumber + "x" + trimmedExtension;
                 else
                     return trimmedPrefix + trimmedPhonenumber;
             }
