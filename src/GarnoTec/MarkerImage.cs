@@ -5,9 +5,9 @@ namespace Gartetix.GartetixX.Types
 {
     public class MarkerImage
     {
-        private SolidBrush solidBrush1;
-        private SolidBrush solidBrush2;
-        private SolidBrush solidBrush3;
+        private SolidBrush circleBrush;
+        private SolidBrush centerBrush;
+        private SolidBrush tipBrush;
 
         public MarkerImage(Color aColor, bool transparent)
         {
@@ -21,49 +21,48 @@ namespace Gartetix.GartetixX.Types
                 if (transparent)
                 {
                     aColor = Color.FromArgb(70, aColor);
-                    solidBrush1 = new SolidBrush(aColor);
+                    circleBrush = new SolidBrush(aColor);
                 }
                 else
                 {
-                    solidBrush1 = new SolidBrush(aColor);
-                    solidBrush3 = new SolidBrush(aColor);
+                    circleBrush = new SolidBrush(aColor);
+                    tipBrush = new SolidBrush(aColor);
                     Point[] points = new Point[]
                     {
                         new Point(3, 21),
                         new Point(23, 21),
                         new Point(13, 39),
                     };
-                    graphics.FillPolygon(solidBrush3, points);
+                    graphics.FillPolygon(tipBrush, points);
                 }
 
 
-                graphics.FillEllipse(solidBrush1, rect);
+                graphics.FillEllipse(circleBrush, rect);
 
                 rect = new Rectangle(5, 5, 16, 16);
 
                 if (transparent)
                 {
-                    Color aLightColor = Color.FromArgb(90, Color.DimGray);
-                    solidBrush2 = new SolidBrush(aLightColor);
+                    centerBrush = new SolidBrush(Color.FromArgb(90, Color.DimGray));
                 }
                 else
                 {
-                    solidBrush2 = new SolidBrush(Color.FromArgb(23, 23, 23));
+                    centerBrush = new SolidBrush(Color.FromArgb(23, 23, 23));
                 }
 
-                graphics.FillEllipse(solidBrush2, rect);
+                graphics.FillEllipse(centerBrush, rect);
 
-                if (solidBrush1 != null)
+                if (circleBrush != null)
                 {
-                    solidBrush1.Dispose();
+                    circleBrush.Dispose();
                 }
-                if (solidBrush2 != null)
+                if (centerBrush != null)
                 {
-                    solidBrush2.Dispose();
+                    centerBrush.Dispose();
                 }
-                if (solidBrush3 != null)
+                if (tipBrush != null)
                 {
-                    solidBrush3.Dispose();
+                    tipBrush.Dispose();
                 }
 
                 Image = bitmap;
