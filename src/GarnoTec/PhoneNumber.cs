@@ -25,11 +25,9 @@ namespace Gartetix.GartetixX.Types
                 return;
             }
 
-            string phoneString = aString;
-
             try
             {
-                PhoneNumber phoneNumber = PhoneNumberUtil.Instance.Parse(phoneString, "AT");
+                PhoneNumber phoneNumber = PhoneNumberUtil.Instance.Parse(aString, "AT");
                 int? countryCode = phoneNumber.CountryCode;
                 if (countryCode > 0)
                 {
